@@ -180,19 +180,19 @@ public GameObject powerIconPrefab;
 				gameCub.GetComponent<MeshRenderer>().renderer.enabled = true;
 				cameraObject.GetComponent<bileCamera>().speedCounter +=1;
 				foreach (GameObject x in cameraObject.GetComponent<bileCamera>().listaBile) {
-					x.GetComponent<ball>().renderer.material.mainTexture = ballSpeed;
+					x.GetComponent<Ball>().renderer.material.mainTexture = ballSpeed;
 				}
 				cameraObject.audio.PlayOneShot(cameraObject.GetComponent<bileCamera>().speed);
 				cameraObject.GetComponent<bileCamera>().score += 3;
 				// New limits are read from the object named "Ball" and written to every ball, so
 				// each speed pickup raises all balls by 10 over that ball's values.
-				float mins = firstBall.GetComponent<ball>().minSpeed;
+				float mins = firstBall.GetComponent<Ball>().minSpeed;
 				mins = mins + 10;
-				float maxs = firstBall.GetComponent<ball>().maxSpeed;
+				float maxs = firstBall.GetComponent<Ball>().maxSpeed;
 				maxs += 10;
 				foreach (GameObject x in cameraObject.GetComponent<bileCamera>().listaBile) {
-					x.GetComponent<ball>().minSpeed  = mins;
-					x.GetComponent<ball>().maxSpeed  = maxs;
+					x.GetComponent<Ball>().minSpeed  = mins;
+					x.GetComponent<Ball>().maxSpeed  = maxs;
 				}
 				
 				Destroy(this.gameObject);
@@ -262,7 +262,7 @@ public GameObject powerIconPrefab;
 				cameraObject.audio.PlayOneShot(cameraObject.GetComponent<bileCamera>().powerSolid);
 				cameraObject.GetComponent<bileCamera>().solid = true;
 				foreach (GameObject x in cameraObject.GetComponent<bileCamera>().listaBile) {
-					x.GetComponent<ball>().renderer.material.mainTexture = ballSolid;
+					x.GetComponent<Ball>().renderer.material.mainTexture = ballSolid;
 				}
 				Destroy(this.gameObject);
 			}
@@ -304,10 +304,10 @@ public GameObject powerIconPrefab;
 					// becomes 2, 2 become 4.
 					GameObject go = Instantiate(deIsntBall, vpos, vrot) as GameObject;
 					GameObject originalBall = GameObject.Find("Ball");
-					go.GetComponent<ball>().maxSpeed = originalBall.GetComponent<ball>().maxSpeed;
-					go.GetComponent<ball>().minSpeed = originalBall.GetComponent<ball>().minSpeed;
-					go.GetComponent<ball>().instan = true;
-					go.GetComponent<ball>().primadata = false;
+					go.GetComponent<Ball>().maxSpeed = originalBall.GetComponent<Ball>().maxSpeed;
+					go.GetComponent<Ball>().minSpeed = originalBall.GetComponent<Ball>().minSpeed;
+					go.GetComponent<Ball>().instan = true;
+					go.GetComponent<Ball>().primadata = false;
 					// Copies are named "Ball" so that lookups by that name, such as
 					// GameObject.Find("Ball"), still find a ball.
 					go.name = "Ball";
@@ -352,8 +352,8 @@ public GameObject powerIconPrefab;
 				cameraObject.GetComponent<bileCamera>().glue = false;
 				
 				// The count goes down by one with no lower bound here, so it can go below zero.
-				int x = PlayerPrefs.GetInt("lives");
-				PlayerPrefs.SetInt("lives", x-1);
+				int lives = PlayerPrefs.GetInt("lives");
+				PlayerPrefs.SetInt("lives", lives-1);
 				textLives.GetComponent<LivesCounter>().guiText.text = "LIVES: " + PlayerPrefs.GetInt("lives");
 				Destroy(this.gameObject);
 			}
