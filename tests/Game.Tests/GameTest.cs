@@ -7,12 +7,15 @@ using Xunit;
 [assembly: CollectionBehavior(DisableTestParallelization = true)]
 
 /// <summary>Runs the start's commands on a fresh engine: the example's scenes and frames.</summary>
-public abstract class GameTest
+public abstract class GameTest : System.IDisposable
 {
     protected readonly StringWriter output = new StringWriter();
     protected readonly Session session;
 
     protected GameTest() { session = new Session(output); }
+
+    /// <summary>No script threw in any frame.</summary>
+    public void Dispose() { Assert.Empty(Engine.exceptions); }
 
     protected bool Do(params string[] lines)
     {
@@ -43,7 +46,10 @@ public abstract class GameTest
     protected void Launch() { Do("tap 240 700", "frames 1"); }
 
     /// <summary>A capsule of that kind dropped onto the paddle, and the frames to catch it.</summary>
-    protected void Catch(string kind) { Do("spawn powerUp 5 -28 " + kind, "frames 12"); }
+    protected void Catch(string kind) { Do("spawn powerUp 1 -28 " + kind, "frames 12"); }
+
+    /// <summary>The ball sent up from (x, y) for one frame, then parked out of the way.</summary>
+    protected void Hit(float x, float y) { Do("place Ball " + x + " " + y + " 0 30", "frames 1", "place Ball 0 0 0 0", "frames 2"); }
 
     /// <summary>Leaves only the brick at (x, y) in the level, as if the others were smashed.</summary>
     protected static void LeaveOnly(float x, float y)
