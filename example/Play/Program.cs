@@ -101,7 +101,6 @@ public class Session
             if (g.GetComponent<GUIText>() != null) output.WriteLine("text " + g.name + ": \"" + g.GetComponent<GUIText>().text + "\"");
         foreach (GameObject g in live)
         {
-            if (g.renderer == null && g.rigidbody == null) continue;
             string line = "object " + g.name + " [" + g.tag + "] at " + g.transform.position;
             if (g.rigidbody != null) line += " v " + g.rigidbody.velocity;
             line += " scale " + g.transform.localScale;

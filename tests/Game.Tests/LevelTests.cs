@@ -246,6 +246,7 @@ public class LevelTests : GameTest
         StartLevelOne();
         Launch();
         Catch("width");
+        Catch("gun");
         Do("touch began 400 700", "place Ball 14 -36", "frames 1");
         Assert.Equal(2, PlayerPrefs.GetInt("lives"));
         Assert.Equal("LIVES: 2", Find("Lives").GetComponent<GUIText>().text);
@@ -254,6 +255,7 @@ public class LevelTests : GameTest
         Assert.Equal(new Vector3(1, 10, 0), Find("dock").transform.localScale);
         Assert.Equal(20, TheBall.minSpeed);
         Assert.Equal(21, TheBall.maxSpeed);
+        Assert.False(Cam.fire);
     }
 
     [Fact]
