@@ -37,6 +37,7 @@ namespace UnityEngine
             Rect r = Record("Button", position, text, style);
             if (!enabled || !Engine.click.HasValue || !r.Contains(Engine.click.Value)) return false;
             foreach (var (view, _) in views) if (!view.Contains(Engine.click.Value)) return false;
+            // The click is used up, as Unity's Event.Use does, so no later button takes it too.
             Engine.click = null;
             return true;
         }

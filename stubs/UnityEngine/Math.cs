@@ -100,8 +100,7 @@ namespace UnityEngine
 
     public static class Random
     {
-        static System.Random rng = new System.Random();
-        public static int seed { set { rng = new System.Random(value); } }
+        static readonly System.Random rng = new System.Random();
         public static float Range(float min, float max) { return min + (float)rng.NextDouble() * (max - min); }
         // Ints include min and exclude max, in either order: Range(-5, -10) gives -5 to -9.
         public static int Range(int min, int max)
