@@ -26,16 +26,24 @@ namespace UnityEngine
 
     public static class Physics
     {
-        static HashSet<(Collider, Collider)> touching = new HashSet<(Collider, Collider)>();
-        static readonly HashSet<(Collider, Collider)> ignored = new HashSet<(Collider, Collider)>();
+        // Pairs are unordered: (a, b) is the same pair as (b, a).
+        class Unordered : IEqualityComparer<(Collider, Collider)>
+        {
+            public bool Equals((Collider, Collider) p, (Collider, Collider) q)
+            {
+                return ReferenceEquals(p.Item1, q.Item1) && ReferenceEquals(p.Item2, q.Item2) || ReferenceEquals(p.Item1, q.Item2) && ReferenceEquals(p.Item2, q.Item1);
+            }
+            public int GetHashCode((Collider, Collider) p) { return p.Item1.GetHashCode() ^ p.Item2.GetHashCode(); }
+        }
+
+        static HashSet<(Collider, Collider)> touching = new HashSet<(Collider, Collider)>(new Unordered());
+        static readonly HashSet<(Collider, Collider)> ignored = new HashSet<(Collider, Collider)>(new Unordered());
 
         internal static void Clear() { touching.Clear(); ignored.Clear(); }
 
-        static (Collider, Collider) Pair(Collider a, Collider b) { return a.GetHashCode() < b.GetHashCode() ? (a, b) : (b, a); }
-
         public static void IgnoreCollision(Collider a, Collider b, bool ignore)
         {
-            if (ignore) ignored.Add(Pair(a, b)); else ignored.Remove(Pair(a, b));
+            if (ignore) ignored.Add((a, b)); else ignored.Remove((a, b));
         }
 
         internal static void Step()
@@ -45,19 +53,19 @@ namespace UnityEngine
                 if (g.rigidbody != null) g.transform.position = g.transform.position + g.rigidbody.velocity * Time.deltaTime;
             var colliders = new List<Collider>();
             foreach (GameObject g in live) if (g.collider != null) colliders.Add(g.collider);
-            var now = new HashSet<(Collider, Collider)>();
+            var now = new HashSet<(Collider, Collider)>(new Unordered());
             var entered = new List<(Collider, Collider, float, float)>();
             for (int i = 0; i < colliders.Count; i++)
                 for (int j = i + 1; j < colliders.Count; j++)
                 {
                     Collider a = colliders[i], b = colliders[j];
-                    if (a.rigidbody == null && b.rigidbody == null || ignored.Contains(Pair(a, b))) continue;
+                    if (a.rigidbody == null && b.rigidbody == null || ignored.Contains((a, b))) continue;
                     Bounds A = a.bounds, B = b.bounds;
                     float ox = Math.Min(A.max.x, B.max.x) - Math.Max(A.min.x, B.min.x);
                     float oy = Math.Min(A.max.y, B.max.y) - Math.Max(A.min.y, B.min.y);
                     if (ox <= 0 || oy <= 0) continue;
-                    now.Add(Pair(a, b));
-                    if (!touching.Contains(Pair(a, b))) entered.Add((a, b, ox, oy));
+                    now.Add((a, b));
+                    if (!touching.Contains((a, b))) entered.Add((a, b, ox, oy));
                 }
             touching = now;
             foreach (var (a, b, ox, oy) in entered)

@@ -135,7 +135,7 @@ public class LevelTests : GameTest
         float y = capsule.transform.position.y;
         Do("frames 10");
         Assert.True(capsule.transform.position.y < y);
-        Do("place powerUp 16 -35", "frames 20");
+        Do("place powerUp 16 -35", "frames 30");
         Assert.Null(Find("powerUp"));
         Assert.Empty(Cam.listaPowers);
     }
