@@ -43,7 +43,7 @@ public class MoveDock : MonoBehaviour {
 			Touch touch = Input.GetTouch(0);
 			if(touch.phase == TouchPhase.Began || touch.phase == TouchPhase.Moved || touch.phase == TouchPhase.Stationary){
 				float x = Camera.main.ScreenToWorldPoint(new Vector3(touch.position.x, touch.position.y, 0)).x;
-				float halfWidth = renderer.bounds.max.x - renderer.bounds.center.x;
+				float halfWidth = renderer.bounds.extents.x;
 				float minX = stanga.renderer.bounds.max.x + halfWidth;
 				float maxX = dreapta.renderer.bounds.min.x - halfWidth;
 				if(x < minX){

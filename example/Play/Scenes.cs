@@ -79,14 +79,20 @@ public static class Scenes
         return cam;
     }
 
+    // The side walls at x = -side and side, the top and the bottom wall.
+    static void Walls(float side)
+    {
+        Obj("stanga", "LimitaStanga", -side, 0, 2, 100, Mat("wall"), true);
+        Obj("dreapta", "LimitaDreapta", side, 0, 2, 100, Mat("wall"), true);
+        Obj("sus", "LimitaSus", 0, 39, 60, 2, Mat("wall"), true);
+        Obj("jos", "LimitaJos", 0, -39, 60, 2, Mat("wall"), true);
+    }
+
     static void MainMenu()
     {
         GameObject cam = Camera(out AudioSource music, out AudioSource menuMusic);
         Add<myMainMenu>(cam).sursaAudioMuzica = menuMusic;
-        Obj("stanga", "LimitaStanga", -24, 0, 2, 100, Mat("wall"), true);
-        Obj("dreapta", "LimitaDreapta", 24, 0, 2, 100, Mat("wall"), true);
-        Obj("sus", "LimitaSus", 0, 39, 60, 2, Mat("wall"), true);
-        Obj("jos", "LimitaJos", 0, -39, 60, 2, Mat("wall"), true);
+        Walls(24);
         Material green = Mat("caramida1");
         for (int x = -16; x <= 16; x += 8) Obj("caramida", "caramidaUnu", x, 20, 6, 2, green, true);
         GameObject ball = Obj("menuBall", "Untagged", 0, -10, 1, 1, Mat("menuBall"), true);
@@ -163,10 +169,7 @@ public static class Scenes
         MakeBall(new GameObject("Ball"), powerUp, bricks);
 
         // bileCamera moves the side walls to the screen edges.
-        Obj("stanga", "LimitaStanga", -30, 0, 2, 100, Mat("wall"), true);
-        Obj("dreapta", "LimitaDreapta", 30, 0, 2, 100, Mat("wall"), true);
-        Obj("sus", "LimitaSus", 0, 39, 60, 2, Mat("wall"), true);
-        Obj("jos", "LimitaJos", 0, -39, 60, 2, Mat("wall"), true);
+        Walls(30);
         GameObject lives = new GameObject("Lives");
         lives.AddComponent<GUIText>();
         Add<LivesCounter>(lives);

@@ -47,7 +47,6 @@ namespace UnityEngine
             GameObject src = original as GameObject ?? ((Component)original).gameObject;
             GameObject go = new GameObject(src.name + "(Clone)", null);
             go.tag = src.tag;
-            go.components.Clear();
             var map = new Dictionary<object, object> { { src, go } };
             foreach (Component c in src.components)
             {
@@ -80,11 +79,17 @@ namespace UnityEngine
         internal bool prefab;
         public string tag = "Untagged";
 
-        public GameObject(string name) : this(name, null) { Engine.Add(this, false); }
-        internal GameObject(string name, object unregistered) { this.name = name; AddComponent<Transform>(); }
+        public GameObject(string name) : this(name, null) { AddComponent<Transform>(); Engine.Add(this, false); }
+        // An object outside the scene, with no components yet.
+        internal GameObject(string name, object unregistered) { this.name = name; }
 
         /// <summary>Host: an object kept outside the scene, to be instantiated.</summary>
-        public static GameObject Prefab(string name) { return new GameObject(name, null) { prefab = true }; }
+        public static GameObject Prefab(string name)
+        {
+            var g = new GameObject(name, null) { prefab = true };
+            g.AddComponent<Transform>();
+            return g;
+        }
 
         public T AddComponent<T>() where T : Component, new()
         {
