@@ -570,9 +570,8 @@ public class bileCamera : MonoBehaviour {
 			}
 			if(fontV1){
 				skinscore.normal.textColor = new Color(0.0F, 0.918F, 1F, 1F);
-				// The score is padded to four digits for 0 and for 100 or more. Between 1 and 99,
-				// it gets two zeros, so 5 shows as "005" and 42 as "0042".
-				if(score == 0){
+				// The score is padded to four digits: 5 shows as "0005" and 42 as "0042".
+				if(score < 10){
 					GUI.Label(new Rect((Screen.width - 216) / 2, Screen.height / 4.21f, Screen.width, Screen.height),"Score : 000" + score.ToString(),skinscore);
 				}else if(score < 100){
 					GUI.Label(new Rect((Screen.width - 216) / 2, Screen.height / 4.21f, Screen.width, Screen.height),"Score : 00" + score.ToString(),skinscore);
@@ -583,7 +582,7 @@ public class bileCamera : MonoBehaviour {
 				}
 			}else if(fontV2){
 				skinscore.normal.textColor = new Color(0.0F, 0.918F, 1F, 1F);
-				if(score == 0){
+				if(score < 10){
 					GUI.Label(new Rect((Screen.width - 300) / 2, Screen.height / 4.21f, Screen.width, Screen.height),"Score : 000" + score.ToString(),skinscore);
 				}else if(score < 100){
 					GUI.Label(new Rect((Screen.width - 300) / 2, Screen.height / 4.21f, Screen.width, Screen.height),"Score : 00" + score.ToString(),skinscore);

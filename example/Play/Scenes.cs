@@ -147,7 +147,9 @@ public static class Scenes
         powerup p = Add<powerup>(powerUp);
         GameObject ballPrefab = MakeBall(GameObject.Prefab("ball"), powerUp, bricks);
         p.bulet = buckshotPrefab;
-        p.deIsntBall = ballPrefab;
+        // The balls capsule's copies are balls already in play: this prefab does not rest on the paddle.
+        p.deIsntBall = MakeBall(GameObject.Prefab("ballInPlay"), powerUp, bricks);
+        p.deIsntBall.GetComponent<Ball>().moveOK = false;
         p.ballInst = ballPrefab;
         p.powerIconPrefab = icon;
         p.sistemParticule = Effect("sistemParticule");

@@ -167,6 +167,9 @@ public class LevelTests : GameTest
         Assert.Equal("LIVES: 4", Find("Lives").GetComponent<GUIText>().text);
         Catch("balls");
         Assert.Equal(2, Cam.listaBile.Count);
+        Vector3 made = Cam.listaBile[1].transform.position;
+        Do("frames 2");
+        Assert.NotEqual(made, Cam.listaBile[1].transform.position);
         Catch("bottle");
         Assert.True(Cam.drunk);
         Assert.Equal(13, Cam.score);
@@ -298,10 +301,11 @@ public class LevelTests : GameTest
     {
         StartLevelOne();
         Launch();
+        Catch("speed");
         Do("key Escape");
         Assert.Equal(0, Time.timeScale);
         Assert.Single(Drawn("skinPause"));
-        Assert.Equal("Score : 0000", Drawn("skinscore").Single().text);
+        Assert.Equal("Score : 0003", Drawn("skinscore").Single().text);
         float y = Find("Ball").transform.position.y;
         Do("frames 5");
         Assert.Equal(y, Find("Ball").transform.position.y);
