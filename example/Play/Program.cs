@@ -1,5 +1,5 @@
-// The start: does the engine's part. It registers the scenes, loads the main menu, then reads one
-// command a line (see README.md) and runs the frames.
+// The start: does the engine's part. It registers the scenes, reads one command a line (see
+// README.md) and runs the frames; the main menu loads at the first command that is not a pref.
 using System;
 using System.Collections.Generic;
 using System.Globalization;
@@ -13,12 +13,19 @@ public class Session
     Vector2? lastTouch;
     int sounds, feints, ads;
 
-    public Session(TextWriter output)
+    /// <summary>A new run, with the saved values kept in that file, or in memory with null.</summary>
+    public Session(TextWriter output, string saves = null)
     {
         this.output = output;
         Engine.Reset();
+        PlayerPrefs.KeepIn(saves);
         Scenes.Register();
-        Engine.LoadLevel(0);
+    }
+
+    /// <summary>Loads the main menu unless a scene is loaded; saved values set before it are read at its Awake.</summary>
+    public void Start()
+    {
+        if (Engine.loadedLevelName == null) Engine.LoadLevel(0);
     }
 
     static float F(string s) { return float.Parse(s, CultureInfo.InvariantCulture); }
@@ -28,6 +35,7 @@ public class Session
     {
         string[] a = line.Split((char[])null, StringSplitOptions.RemoveEmptyEntries);
         if (a.Length == 0 || a[0].StartsWith("#")) return true;
+        if (a[0] != "pref") Start();
         switch (a[0])
         {
             case "frames":
@@ -116,10 +124,12 @@ public class Session
 
 public static class Program
 {
-    public static void Main()
+    /// <summary>The one optional argument is the file that keeps the saved values between runs.</summary>
+    public static void Main(string[] args)
     {
-        var session = new Session(Console.Out);
+        var session = new Session(Console.Out, args.Length > 0 ? args[0] : null);
         string line;
         while ((line = Console.ReadLine()) != null && session.Run(line)) { }
+        if (line == null) session.Start();
     }
 }

@@ -1,9 +1,13 @@
 // Stand-in for the Unity engine's host: scenes, the frame loop, coroutines, time, input, screen,
-// saved preferences and logging. No drawing and no sound output; the host (example/Play, the
-// tests) registers scene builders, sets the input of a frame and runs frames.
+// saved preferences (in memory, or in a file the host names) and logging. No drawing and no sound
+// output; the host (example/Play, the tests) registers scene builders, sets the input of a frame
+// and runs frames.
 using System;
 using System.Collections;
 using System.Collections.Generic;
+using System.Globalization;
+using System.IO;
+using System.Linq;
 using System.Reflection;
 
 namespace UnityEngine
@@ -41,7 +45,7 @@ namespace UnityEngine
             foreach (GameObject g in objects) g.destroyed = true;
             objects.Clear(); doomed.Clear(); routines.Clear(); exceptions.Clear(); keys.Clear();
             pendingLevel = null; touch = null; click = null; quit = false; time = 0; frame = 0;
-            Time.timeScale = 1; Physics.Clear(); GUI.calls.Clear(); PlayerPrefs.DeleteAll();
+            Time.timeScale = 1; Physics.Clear(); GUI.calls.Clear(); PlayerPrefs.KeepIn(null);
             AudioSource.played.Clear(); OpenFeint.calls.Clear(); AdBannerObserver.calls.Clear();
             loadedLevelName = null; Screen.width = 480; Screen.height = 800; Screen.dpi = 240;
         }
@@ -195,10 +199,28 @@ namespace UnityEngine
         /// <summary>The saved values, for the host to print.</summary>
         public static readonly SortedDictionary<string, object> all = new SortedDictionary<string, object>();
         public static int GetInt(string key) { return all.TryGetValue(key, out object v) && v is int i ? i : 0; }
-        public static void SetInt(string key, int value) { all[key] = value; }
+        public static void SetInt(string key, int value) { all[key] = value; Save(); }
         public static float GetFloat(string key) { return all.TryGetValue(key, out object v) && v is float f ? f : 0f; }
-        public static void SetFloat(string key, float value) { all[key] = value; }
-        public static void DeleteAll() { all.Clear(); }
+        public static void SetFloat(string key, float value) { all[key] = value; Save(); }
+
+        static string file;
+
+        /// <summary>Keeps the saved values in that file, one "int|float key value" a line, starting
+        /// with those it holds; with null, in memory and starting empty.</summary>
+        public static void KeepIn(string path)
+        {
+            file = path;
+            all.Clear();
+            if (path == null || !File.Exists(path)) return;
+            foreach (string[] p in File.ReadAllLines(path).Select(line => line.Split(' ')))
+                all[p[1]] = p[0] == "float" ? float.Parse(p[2], CultureInfo.InvariantCulture) : (object)int.Parse(p[2]);
+        }
+
+        static void Save()
+        {
+            if (file != null)
+                File.WriteAllLines(file, all.Select(p => (p.Value is float ? "float " : "int ") + p.Key + " " + Convert.ToString(p.Value, CultureInfo.InvariantCulture)));
+        }
     }
 
     public static class Debug

@@ -1,3 +1,4 @@
+using System.IO;
 using System.Linq;
 using UnityEngine;
 using Xunit;
@@ -19,9 +20,7 @@ public class MenuTests : GameTest
     [Fact]
     public void M2_level_grid_unlocks_up_to_maxLvl_and_a_cell_starts_its_level()
     {
-        Do("pref maxLvl 2", "frames 1");
-        Engine.LoadLevel(0);
-        Do("tap 240 388");
+        Do("pref maxLvl 2", "tap 240 388");
         var cells = GUI.calls.Where(c => c.kind == "Button").ToList();
         Assert.Equal(72, cells.Count);
         Assert.Equal(Enumerable.Range(1, 72).Select(i => i.ToString("00")), cells.Select(c => c.text));
@@ -31,6 +30,25 @@ public class MenuTests : GameTest
         Assert.Equal("Scene3", Engine.loadedLevelName);
         Assert.Equal(3, PlayerPrefs.GetInt("lvlCurent"));
         Assert.Equal(3, PlayerPrefs.GetInt("lives"));
+    }
+
+    [Fact]
+    public void M2_saved_values_outlive_a_run_in_the_saves_file()
+    {
+        string saves = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName());
+        try
+        {
+            var first = new Session(output, saves);
+            first.Run("pref maxLvl 5");
+            first.Run("pref time 3600.5");
+            var second = new Session(output, saves);
+            second.Run("tap 240 388");
+            Assert.Equal(6, GUI.calls.Count(c => c.kind == "Button" && c.enabled));
+            second.Run("tap 65 65");
+            second.Run("frames 1");
+            Assert.Equal(new[] { "UnlockAchievement 1692842" }, OpenFeint.calls);
+        }
+        finally { File.Delete(saves); }
     }
 
     [Fact]
