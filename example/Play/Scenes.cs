@@ -101,7 +101,7 @@ public static class Scenes
         Add<mmenuBall>(ball);
     }
 
-    // A ball as the level's Ball and the ball prefab are made.
+    // A ball as the level's Ball and the two ball prefabs are made.
     static GameObject MakeBall(GameObject g, GameObject powerUp, Texture[] bricks)
     {
         Box(g, "ball", 0, -28.5f, 1, 1, Mat("ball1"), true).collider.bounce = true;
