@@ -222,7 +222,7 @@ public class Ball : MonoBehaviour {
 
 
 		// This runs every frame. Each coroutine checks the touch 0.01 s later, and the launch
-		// happens only when touch 0 has Ended.
+		// happens only when touch 0 has Ended while the ball rests on the paddle.
 		startBall();
 		
 		
@@ -806,7 +806,7 @@ public class Ball : MonoBehaviour {
 		
 		if (Input.touchCount > 0) {
 			Touch touch = Input.GetTouch(0);
-			if (touch.phase == TouchPhase.Ended) {
+			if (moveOK && touch.phase == TouchPhase.Ended) {
 				
 				// A non-zero y means the glue stored a direction. Otherwise the ball launches
 				// straight up.

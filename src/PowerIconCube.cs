@@ -17,6 +17,9 @@ public class PowerIconCube : MonoBehaviour
     float xAlpha;
     public Shader shader;
     bool alphaMinus;
+    // The material last assigned. Each is assigned once, so the fade keeps writing to the one
+    // copy that reading renderer.material makes, and no copy is made per frame.
+    Material shown;
 
     // Use this for initialization
     void Start()
@@ -53,7 +56,7 @@ public class PowerIconCube : MonoBehaviour
                 // 6 bottle, 7 ball, 8 special, 9 retract.
                 if (indexTextura == 1)
                 {
-                    meshRender.renderer.material = textureSpeed;
+                    if (shown != textureSpeed) meshRender.renderer.material = shown = textureSpeed;
                     // xAlpha starts at 0 and is written before it is increased, so alpha goes 0,
                     // 0.05, 0.10 and so on, one step per frame. It reaches 1 after about 20
                     // frames, which is a third of a second at 60 fps but longer at lower frame
@@ -73,7 +76,7 @@ public class PowerIconCube : MonoBehaviour
                 }
                 if (indexTextura == 2)
                 {
-                    meshRender.renderer.material = textureGun;
+                    if (shown != textureGun) meshRender.renderer.material = shown = textureGun;
                     if (!alphaMinus)
                     {
                         meshRender.renderer.material.color = new Color(meshRender.renderer.material.color.r, meshRender.renderer.material.color.g, meshRender.renderer.material.color.b, xAlpha);
@@ -88,7 +91,7 @@ public class PowerIconCube : MonoBehaviour
                 }
                 if (indexTextura == 3)
                 {
-                    meshRender.renderer.material = textureWidth;
+                    if (shown != textureWidth) meshRender.renderer.material = shown = textureWidth;
                     if (!alphaMinus)
                     {
                         meshRender.renderer.material.color = new Color(meshRender.renderer.material.color.r, meshRender.renderer.material.color.g, meshRender.renderer.material.color.b, xAlpha);
@@ -103,7 +106,7 @@ public class PowerIconCube : MonoBehaviour
                 }
                 if (indexTextura == 4)
                 {
-                    meshRender.renderer.material = textureSolid;
+                    if (shown != textureSolid) meshRender.renderer.material = shown = textureSolid;
                     if (!alphaMinus)
                     {
                         meshRender.renderer.material.color = new Color(meshRender.renderer.material.color.r, meshRender.renderer.material.color.g, meshRender.renderer.material.color.b, xAlpha);
@@ -118,7 +121,7 @@ public class PowerIconCube : MonoBehaviour
                 }
                 if (indexTextura == 5)
                 {
-                    meshRender.renderer.material = textureGlue;
+                    if (shown != textureGlue) meshRender.renderer.material = shown = textureGlue;
                     if (!alphaMinus)
                     {
                         meshRender.renderer.material.color = new Color(meshRender.renderer.material.color.r, meshRender.renderer.material.color.g, meshRender.renderer.material.color.b, xAlpha);
@@ -133,7 +136,7 @@ public class PowerIconCube : MonoBehaviour
                 }
                 if (indexTextura == 6)
                 {
-                    meshRender.renderer.material = textureBottle;
+                    if (shown != textureBottle) meshRender.renderer.material = shown = textureBottle;
                     if (!alphaMinus)
                     {
                         meshRender.renderer.material.color = new Color(meshRender.renderer.material.color.r, meshRender.renderer.material.color.g, meshRender.renderer.material.color.b, xAlpha);
@@ -148,7 +151,7 @@ public class PowerIconCube : MonoBehaviour
                 }
                 if (indexTextura == 7)
                 {
-                    meshRender.renderer.material = textureBall;
+                    if (shown != textureBall) meshRender.renderer.material = shown = textureBall;
                     if (!alphaMinus)
                     {
                         meshRender.renderer.material.color = new Color(meshRender.renderer.material.color.r, meshRender.renderer.material.color.g, meshRender.renderer.material.color.b, xAlpha);
@@ -163,7 +166,7 @@ public class PowerIconCube : MonoBehaviour
                 }
                 if (indexTextura == 8)
                 {
-                    meshRender.renderer.material = textureSpecial;
+                    if (shown != textureSpecial) meshRender.renderer.material = shown = textureSpecial;
                     if (!alphaMinus)
                     {
                         meshRender.renderer.material.color = new Color(meshRender.renderer.material.color.r, meshRender.renderer.material.color.g, meshRender.renderer.material.color.b, xAlpha);
@@ -178,7 +181,7 @@ public class PowerIconCube : MonoBehaviour
                 }
                 if (indexTextura == 9)
                 {
-                    meshRender.renderer.material = textureRetract;
+                    if (shown != textureRetract) meshRender.renderer.material = shown = textureRetract;
                     if (!alphaMinus)
                     {
                         meshRender.renderer.material.color = new Color(meshRender.renderer.material.color.r, meshRender.renderer.material.color.g, meshRender.renderer.material.color.b, xAlpha);

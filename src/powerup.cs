@@ -198,8 +198,10 @@ public GameObject powerIconPrefab;
 				Destroy(this.gameObject);
 			}
 			if (this.gameObject.tag == "micsoreaza") {
-				// Each shrink takes 3 off the paddle's y scale, with no lower limit in this code.
-				dock.transform.localScale -= new Vector3(0, 3, 0);
+				// Each shrink takes 3 off the paddle's y scale, only while that leaves it above zero.
+				if (dock.transform.localScale.y > 3) {
+					dock.transform.localScale -= new Vector3(0, 3, 0);
+				}
 				Destroy(this.gameObject);
 			}
 			if (this.gameObject.tag == "strange") {

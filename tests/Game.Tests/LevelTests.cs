@@ -151,6 +151,9 @@ public class LevelTests : GameTest
         Assert.Equal("ball2", Texture(Find("Ball")));
         Assert.True(Find("powerIcon(Clone)").renderer.enabled);
         Assert.True(Find("powerIcon(Clone)").transform.localScale.x > 4);
+        Material shown = Find("powerIcon(Clone)").renderer.sharedMaterial;
+        Do("frames 1");
+        Assert.Same(shown, Find("powerIcon(Clone)").renderer.sharedMaterial);
         Catch("width");
         Assert.Equal(13, Find("dock").transform.localScale.y);
         Catch("micsoreaza");
@@ -163,6 +166,8 @@ public class LevelTests : GameTest
         Catch("strange");
         Assert.Equal(new Vector3(1, 3, 0), Find("dock").transform.localScale);
         Assert.False(Cam.glue);
+        Catch("micsoreaza");
+        Assert.Equal(new Vector3(1, 3, 0), Find("dock").transform.localScale);
         Catch("extra");
         Assert.Equal("LIVES: 4", Find("Lives").GetComponent<GUIText>().text);
         Catch("balls");
@@ -176,7 +181,7 @@ public class LevelTests : GameTest
         Catch("die");
         Assert.Equal(3, PlayerPrefs.GetInt("lives"));
         Assert.Single(Cam.listaBile);
-        Assert.Equal(10, Cam.powerCounter);
+        Assert.Equal(11, Cam.powerCounter);
         Catch("warp");
         Assert.Equal("Scene2", Engine.loadedLevelName);
         Assert.Equal(2, PlayerPrefs.GetInt("lvlCurent"));
