@@ -579,8 +579,8 @@ public class Ball : MonoBehaviour {
 		}
 		else if(obj.tag=="LimitaDreapta" && moveOK)
 		{
-			colliderBilaDreapta=((Collider)gameObject.collider);
-			colliderLimitaDreapta=((Collider)obj.collider);
+			colliderBilaDreapta=gameObject.collider;
+			colliderLimitaDreapta=obj.collider;
 			
 			Physics.IgnoreCollision(obj.collider,gameObject.collider,true);
 			
@@ -624,8 +624,8 @@ public class Ball : MonoBehaviour {
 		}
 		else if(obj.tag=="LimitaStanga" && moveOK)
 		{
-			colliderBilaStanga=((Collider)gameObject.collider);
-			colliderLimitaStanga=((Collider)obj.collider);
+			colliderBilaStanga=gameObject.collider;
+			colliderLimitaStanga=obj.collider;
 			
 			Physics.IgnoreCollision(obj.collider,gameObject.collider,true);
 			

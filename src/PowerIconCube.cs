@@ -36,7 +36,7 @@ public class PowerIconCube : MonoBehaviour
 
         meshRender = GetComponent<MeshRenderer>();
         timer = 0.0f;
-        ((Component)GetComponent<MeshRenderer>()).renderer.enabled = false;
+        GetComponent<MeshRenderer>().renderer.enabled = false;
 
         // The icon is destroyed 4 seconds after creation even if it was never shown. The 3-second
         // pulse only completes if it starts within the first second.

@@ -31,7 +31,7 @@ public class mmenuBall : MonoBehaviour
 
 			float xDreapta=col.gameObject.GetComponent<MeshRenderer>().bounds.center.x;
 			
-			float xMingComponent=((Renderer)gameObject.GetComponent<MeshRenderer>()).bounds.center.x;
+			float xMingComponent=gameObject.GetComponent<MeshRenderer>().bounds.center.x;
 			
 			float normalX=(xMingComponent-xDreapta)*9;
 			
