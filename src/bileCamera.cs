@@ -362,19 +362,12 @@ public class bileCamera : MonoBehaviour {
 		
 		if(noLives){
 
-			// bbb is always true at this point, so all balls are stopped and movement is disabled
-			// on every frame while noLives is set.
-			bool bbb = true;
-
-			if(bbb)
+			// All balls are stopped and movement is disabled on every frame while noLives is set.
+			foreach(GameObject ball in listaBile)
 			{
-				foreach(GameObject bb in listaBile)
-				{
-					bb.rigidbody.velocity = new Vector3(0,0,0);
-				}
-				moveOk = false;
-				bbb = false;
+				ball.rigidbody.velocity = new Vector3(0,0,0);
 			}
+			moveOk = false;
 
 			if(musicOnce){
 				
