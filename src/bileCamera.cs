@@ -16,7 +16,7 @@ public class bileCamera : MonoBehaviour {
 	public int counter = 3;
 	public List<GameObject> bricks;
 	public GameObject bullet;
-	public GameObject balllll;
+	public GameObject firstBall;
 
 	public bool solid;
 	public int SolidHits;
@@ -252,8 +252,8 @@ public class bileCamera : MonoBehaviour {
 		SolidHits = 0;
 
 		dockTransform = GameObject.Find("dock").transform;
-		balllll = GameObject.Find("Ball");
-		ballPos = balllll.transform.position;
+		firstBall = GameObject.Find("Ball");
+		ballPos = firstBall.transform.position;
 		dockPos = dockTransform.position;
 
 		// The starting ball position comes from the first object tagged "ball". This tag lookup is
@@ -726,10 +726,10 @@ public class bileCamera : MonoBehaviour {
 
 	 /// <summary>
 	 /// Fires from the lower-left corner of the paddle, 0.5 units in from its edges, and places a
-	 /// firing effect at the same point. WAS4 fires 1.5 units left of the centre and WAS5 1.5 units
-	 /// right of it.
+	 /// firing effect at the same point. FireCentreLeft fires 1.5 units left of the centre and
+	 /// FireCentreRight 1.5 units right of it.
 	 /// </summary>
-	 private IEnumerator WAS1(float timp){
+	 private IEnumerator FireLeft(float timp){
 		yield return new WaitForSeconds(timp);
 		float Xmin = dockTransform.renderer.bounds.min.x;
 			float Ymin = dockTransform.renderer.bounds.min.y;		
@@ -741,10 +741,10 @@ public class bileCamera : MonoBehaviour {
 			audio.PlayOneShot(fired);
 	 }
 	 /// <summary>
-	 /// Fires from the upper-right corner, 0.5 units in from the right edge. Only WAS1 and WAS4
-	 /// play the firing sound, so each volley plays it twice.
+	 /// Fires from the upper-right corner, 0.5 units in from the right edge. Only FireLeft and
+	 /// FireCentreLeft play the firing sound, so each volley plays it twice.
 	 /// </summary>
-	 private IEnumerator WAS2(float timp){
+	 private IEnumerator FireRight(float timp){
 		yield return new WaitForSeconds(timp);
 		float Xmax = dockTransform.renderer.bounds.max.x;
 			float Ymax = dockTransform.renderer.bounds.max.y;
@@ -755,7 +755,7 @@ public class bileCamera : MonoBehaviour {
 		glont.name = "bullet";
 		
 	 }
-	 private IEnumerator WAS4(float timp){
+	 private IEnumerator FireCentreLeft(float timp){
 		yield return new WaitForSeconds(timp);
 		float Xcen = dockTransform.renderer.bounds.center.x;
 			float Ycen = dockTransform.renderer.bounds.center.y;
@@ -766,7 +766,7 @@ public class bileCamera : MonoBehaviour {
 		    glont.name = "bullet";
 			audio.PlayOneShot(fired);
 	 }
-	 private IEnumerator WAS5(float timp){
+	 private IEnumerator FireCentreRight(float timp){
 		yield return new WaitForSeconds(timp);
 		float Xcen = dockTransform.renderer.bounds.center.x;
 			float Ycen = dockTransform.renderer.bounds.center.y;
@@ -856,16 +856,16 @@ public class bileCamera : MonoBehaviour {
 				// past a second is dropped and a volley never fires twice in one frame.
 				if(time > 1){
 
-						StartCoroutine(WAS1(0.1f));
+						StartCoroutine(FireLeft(0.1f));
 	 					StartCoroutine(DockLaterale(0.1f));
 
-						StartCoroutine(WAS2(0.1f));
+						StartCoroutine(FireRight(0.1f));
 						StartCoroutine(DockGunNormal(0.2f));
 
-						StartCoroutine(WAS4(0.3f));
+						StartCoroutine(FireCentreLeft(0.3f));
 						StartCoroutine(DockCentru(0.3f));
 
-						StartCoroutine(WAS5(0.3f));
+						StartCoroutine(FireCentreRight(0.3f));
 						StartCoroutine(DockGunNormal(0.4f));
 
 					time = 0;
@@ -878,16 +878,16 @@ public class bileCamera : MonoBehaviour {
 			time += Time.deltaTime;
 				if(time > 1){
 
-						StartCoroutine(WAS1(0.1f));
+						StartCoroutine(FireLeft(0.1f));
 	 					StartCoroutine(DockGluedLaterale(0.1f));
 
-						StartCoroutine(WAS2(0.1f));
+						StartCoroutine(FireRight(0.1f));
 					     StartCoroutine(DockGluedNormal(0.2f));
 
-						StartCoroutine(WAS4(0.3f));
+						StartCoroutine(FireCentreLeft(0.3f));
 						StartCoroutine(DockGluedCentru(0.3f));
 
-						StartCoroutine(WAS5(0.3f));
+						StartCoroutine(FireCentreRight(0.3f));
 						StartCoroutine(DockGluedNormal(0.4f));
 
 					time = 0;
