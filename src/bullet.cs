@@ -7,7 +7,7 @@ using UnityEngine;
 public class bullet : MonoBehaviour 
 {
 
-	public GameObject brick;
+	public GameObject mainCamera;
 	
 	public ParticleSystem holeBlack;
 	
@@ -24,9 +24,7 @@ public class bullet : MonoBehaviour
 	void Start () 
 	{
 		rigidbody.velocity=new Vector3(0,20,0);
-        // Despite its name, this field holds the Camera object, whose bileCamera keeps the bricks
-        // list.
-        this.brick=GameObject.Find("Camera");
+        this.mainCamera=GameObject.Find("Camera");
 
 	}
 
@@ -37,7 +35,7 @@ public class bullet : MonoBehaviour
 		if(col.gameObject.tag=="caramidaUnu") 
 		{	
 			this.gameObject.rigidbody.velocity= Vector3.zero;
-            this.brick.GetComponent<bileCamera>().bricks.Remove(col.gameObject);
+            this.mainCamera.GetComponent<bileCamera>().bricks.Remove(col.gameObject);
 			// Effects spawn at the brick's x and y with z fixed at -3.
 			Vector3 pos3d= new Vector3(col.gameObject.transform.position.x,col.gameObject.transform.position.y,-3);
 			
@@ -102,7 +100,7 @@ public class bullet : MonoBehaviour
 			
             // Only the four-hit step adds the brick to the camera's list, and only the one-hit
             // step removes it.
-            this.brick.GetComponent<bileCamera>().bricks.Add(col.gameObject);
+            this.mainCamera.GetComponent<bileCamera>().bricks.Add(col.gameObject);
 			
 			Vector3 pos3d= new Vector3(col.gameObject.transform.position.x,col.gameObject.transform.position.y,-3);
 			
