@@ -29,7 +29,7 @@ public class Ball : MonoBehaviour {
 	public List<GameObject> bricksList;
 	public GameObject dock;
 	public GameObject bullet;
-	GameObject game;
+	GameObject newPowerUp;
 	public bool trans2in3;
 	public bool trans1in3;
 	int bricksSmashed;
@@ -83,7 +83,7 @@ public class Ball : MonoBehaviour {
 	bool moveokdrp;
 
 	
-	GameObject q;
+	GameObject dockObject;
 	
 	GameObject textLives;
 	Color colorSpeed;
@@ -131,7 +131,7 @@ public class Ball : MonoBehaviour {
 		colorSpeed.r=0.984f;colorSpeed.g=0.871f;colorSpeed.b=0.565f;colorSpeed.a=1f;
 		solidColor.r=0.973f;solidColor.g=0.569f;solidColor.b=0.569f;solidColor.a=1f;
 
-		q=GameObject.Find("dock");
+		dockObject=GameObject.Find("dock");
 	}
 	
 	void Update () {
@@ -339,7 +339,7 @@ public class Ball : MonoBehaviour {
 		
 		if(signalBallOut)
 		{
-			_t.position=new Vector3(q.transform.position.x+posBeforeStop,_t.position.y,_t.position.z);
+			_t.position=new Vector3(dockObject.transform.position.x+posBeforeStop,_t.position.y,_t.position.z);
 			signalBallOut=false;
 		}
 		
@@ -365,7 +365,7 @@ public class Ball : MonoBehaviour {
 				}
 			}
 			
-			_t.position=new Vector3(q.transform.position.x+posBeforeStop, _t.position.y, _t.position.z);
+			_t.position=new Vector3(dockObject.transform.position.x+posBeforeStop, _t.position.y, _t.position.z);
 
 		
 		}
@@ -377,7 +377,7 @@ public class Ball : MonoBehaviour {
 		// Before the first launch, the ball sits on the paddle centre with no offset.
 		if(primadata)
 		{
-			_t.position=new Vector3(q.transform.position.x, _t.position.y, _t.position.z);
+			_t.position=new Vector3(dockObject.transform.position.x, _t.position.y, _t.position.z);
 			
 
 			
@@ -462,42 +462,42 @@ public class Ball : MonoBehaviour {
 					
 					// Only ids 1 to 8 go into the bag in Awake, and each one maps to a tag below.
 					random=shuffleBag.Current;
-					game= (GameObject) Instantiate(powerUp,pozitieImagine,Quaternion.identity);
-					game.name="powerUp";
+					newPowerUp= (GameObject) Instantiate(powerUp,pozitieImagine,Quaternion.identity);
+					newPowerUp.name="powerUp";
 					
 					
 					
 					if(random==14)
-						game.tag="micsoreaza";	
+						newPowerUp.tag="micsoreaza";	
 					if(random==13)
-						game.tag="extra";
+						newPowerUp.tag="extra";
 					if(random==12)
-						game.tag="mega";
+						newPowerUp.tag="mega";
 					if(random==11)
-						game.tag="warp";
+						newPowerUp.tag="warp";
 					if(random==10)
-						game.tag="die";	
+						newPowerUp.tag="die";	
 					if(random==9)
-						game.tag="strange";	
+						newPowerUp.tag="strange";	
 					
 					if(random==1)
-						game.tag="speed";			
+						newPowerUp.tag="speed";			
 					if(random==8)						
-						game.tag="gun";	
+						newPowerUp.tag="gun";	
 					if(random==4)						
-						game.tag="width";	
+						newPowerUp.tag="width";	
 					if(random==3)
-						game.tag="solid";			
+						newPowerUp.tag="solid";			
 					if(random==6)						
-						game.tag="balls";	
+						newPowerUp.tag="balls";	
 					if(random==2)						
-						game.tag="bottle";	
+						newPowerUp.tag="bottle";	
 					if(random==5)						
-						game.tag="glue";	
+						newPowerUp.tag="glue";	
 					if(random==7)
-						game.tag="carpet";
+						newPowerUp.tag="carpet";
 					
-					cam.GetComponent<bileCamera>().listaPowers.Add(game);
+					cam.GetComponent<bileCamera>().listaPowers.Add(newPowerUp);
 				}
 				
 				if(skull)
@@ -511,10 +511,10 @@ public class Ball : MonoBehaviour {
 			if(obj.tag=="doc")
 		{
 			
-			if(q.GetComponent<MoveDock>().playDockSimple)
+			if(dockObject.GetComponent<MoveDock>().playDockSimple)
 				rigidbody.audio.PlayOneShot(cam.GetComponent<bileCamera>().hitDock);
 			
-			if(q.GetComponent<MoveDock>().playDockSticky)
+			if(dockObject.GetComponent<MoveDock>().playDockSticky)
 				rigidbody.audio.PlayOneShot(cam.GetComponent<bileCamera>().hitDockGlue);
 			
 			
@@ -534,7 +534,7 @@ public class Ball : MonoBehaviour {
 				
 				
 				
-				posBeforeStop=_t.position.x-q.transform.renderer.bounds.center.x;
+				posBeforeStop=_t.position.x-dockObject.transform.renderer.bounds.center.x;
 				
 				rigidbody.velocity=new Vector3(0,0,0);
 				instan=false;
@@ -783,7 +783,7 @@ public class Ball : MonoBehaviour {
 	
 	void resetBall()
 	{
-		q.GetComponent<MoveDock>().oldTexture=true;
+		dockObject.GetComponent<MoveDock>().oldTexture=true;
 		// The ball is removed from listaBile before Destroy so the count used for the last-ball
 		// check stays right.
 		cam.GetComponent<bileCamera>().listaBile.Remove(gameObject);

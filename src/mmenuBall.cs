@@ -31,9 +31,9 @@ public class mmenuBall : MonoBehaviour
 
 			float xDreapta=col.gameObject.GetComponent<MeshRenderer>().bounds.center.x;
 			
-			float xMingComponent=gameObject.GetComponent<MeshRenderer>().bounds.center.x;
+			float xMinge=gameObject.GetComponent<MeshRenderer>().bounds.center.x;
 			
-			float normalX=(xMingComponent-xDreapta)*9;
+			float normalX=(xMinge-xDreapta)*9;
 			
 			rigidbody.velocity=new Vector3(normalX,rigidbody.velocity.y,0);
 		}
