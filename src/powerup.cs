@@ -133,33 +133,33 @@ public GameObject powerIconPrefab;
 	}
 	
 	void carpetBomb() {
-		int znr = 0;
+		int ballsFiredFrom = 0;
 		// Bullets come from at most the first three balls in listaBile; with more balls the loop
 		// breaks after the third.
 		foreach (GameObject x in cameraObject.GetComponent<bileCamera>().listaBile) {
 			Vector3 vpos = x.transform.position;
 			Quaternion vrot = x.transform.rotation;
-			float xnr = -10; 
-			float ynr = 15;
+			float xSpeed = -10; 
+			float ySpeed = 15;
 			// Each pass fires six bullets with x speeds -10, -5, 0, 5, 10 and 15 at y 15, then the
 			// same spread at y -15: twelve bullets per ball.
 			for (int i = 0; i < 6; i++) {
 					buckshot = Instantiate(bulet, vpos, vrot) as GameObject;
-					buckshot.rigidbody.velocity = new Vector3(xnr,ynr , 0);
-					xnr += 5;
+					buckshot.rigidbody.velocity = new Vector3(xSpeed,ySpeed , 0);
+					xSpeed += 5;
 				
 				
 			}
-			xnr = -10; 
-			ynr = -15;
+			xSpeed = -10; 
+			ySpeed = -15;
 			for (int i = 0; i < 6; i++) {
 					buckshot = Instantiate(bulet, vpos, vrot) as GameObject;
-					buckshot.rigidbody.velocity = new Vector3(xnr,ynr , 0);
-					xnr += 5;
+					buckshot.rigidbody.velocity = new Vector3(xSpeed,ySpeed , 0);
+					xSpeed += 5;
 				
 			}
-			znr++;
-			if (znr >= 3) { break;}
+			ballsFiredFrom++;
+			if (ballsFiredFrom >= 3) { break;}
 		}
 	}
 	
