@@ -18,7 +18,8 @@ public class PowerIconCube : MonoBehaviour
     public Shader shader;
     bool alphaMinus;
     // The material last assigned. Each is assigned once, so the fade keeps writing to the one
-    // copy that reading renderer.material makes, and no copy is made per frame.
+    // copy that reading renderer.material makes, and no copy is made per frame. Each frame that
+    // copy's colour starts again from the assigned material's, as a fresh copy's would.
     Material shown;
 
     // Use this for initialization
@@ -57,6 +58,7 @@ public class PowerIconCube : MonoBehaviour
                 if (indexTextura == 1)
                 {
                     if (shown != textureSpeed) meshRender.renderer.material = shown = textureSpeed;
+                    meshRender.renderer.material.color = shown.color;
                     // xAlpha starts at 0 and is written before it is increased, so alpha goes 0,
                     // 0.05, 0.10 and so on, one step per frame. It reaches 1 after about 20
                     // frames, which is a third of a second at 60 fps but longer at lower frame
@@ -77,6 +79,7 @@ public class PowerIconCube : MonoBehaviour
                 if (indexTextura == 2)
                 {
                     if (shown != textureGun) meshRender.renderer.material = shown = textureGun;
+                    meshRender.renderer.material.color = shown.color;
                     if (!alphaMinus)
                     {
                         meshRender.renderer.material.color = new Color(meshRender.renderer.material.color.r, meshRender.renderer.material.color.g, meshRender.renderer.material.color.b, xAlpha);
@@ -92,6 +95,7 @@ public class PowerIconCube : MonoBehaviour
                 if (indexTextura == 3)
                 {
                     if (shown != textureWidth) meshRender.renderer.material = shown = textureWidth;
+                    meshRender.renderer.material.color = shown.color;
                     if (!alphaMinus)
                     {
                         meshRender.renderer.material.color = new Color(meshRender.renderer.material.color.r, meshRender.renderer.material.color.g, meshRender.renderer.material.color.b, xAlpha);
@@ -107,6 +111,7 @@ public class PowerIconCube : MonoBehaviour
                 if (indexTextura == 4)
                 {
                     if (shown != textureSolid) meshRender.renderer.material = shown = textureSolid;
+                    meshRender.renderer.material.color = shown.color;
                     if (!alphaMinus)
                     {
                         meshRender.renderer.material.color = new Color(meshRender.renderer.material.color.r, meshRender.renderer.material.color.g, meshRender.renderer.material.color.b, xAlpha);
@@ -122,6 +127,7 @@ public class PowerIconCube : MonoBehaviour
                 if (indexTextura == 5)
                 {
                     if (shown != textureGlue) meshRender.renderer.material = shown = textureGlue;
+                    meshRender.renderer.material.color = shown.color;
                     if (!alphaMinus)
                     {
                         meshRender.renderer.material.color = new Color(meshRender.renderer.material.color.r, meshRender.renderer.material.color.g, meshRender.renderer.material.color.b, xAlpha);
@@ -137,6 +143,7 @@ public class PowerIconCube : MonoBehaviour
                 if (indexTextura == 6)
                 {
                     if (shown != textureBottle) meshRender.renderer.material = shown = textureBottle;
+                    meshRender.renderer.material.color = shown.color;
                     if (!alphaMinus)
                     {
                         meshRender.renderer.material.color = new Color(meshRender.renderer.material.color.r, meshRender.renderer.material.color.g, meshRender.renderer.material.color.b, xAlpha);
@@ -152,6 +159,7 @@ public class PowerIconCube : MonoBehaviour
                 if (indexTextura == 7)
                 {
                     if (shown != textureBall) meshRender.renderer.material = shown = textureBall;
+                    meshRender.renderer.material.color = shown.color;
                     if (!alphaMinus)
                     {
                         meshRender.renderer.material.color = new Color(meshRender.renderer.material.color.r, meshRender.renderer.material.color.g, meshRender.renderer.material.color.b, xAlpha);
@@ -167,6 +175,7 @@ public class PowerIconCube : MonoBehaviour
                 if (indexTextura == 8)
                 {
                     if (shown != textureSpecial) meshRender.renderer.material = shown = textureSpecial;
+                    meshRender.renderer.material.color = shown.color;
                     if (!alphaMinus)
                     {
                         meshRender.renderer.material.color = new Color(meshRender.renderer.material.color.r, meshRender.renderer.material.color.g, meshRender.renderer.material.color.b, xAlpha);
@@ -182,6 +191,7 @@ public class PowerIconCube : MonoBehaviour
                 if (indexTextura == 9)
                 {
                     if (shown != textureRetract) meshRender.renderer.material = shown = textureRetract;
+                    meshRender.renderer.material.color = shown.color;
                     if (!alphaMinus)
                     {
                         meshRender.renderer.material.color = new Color(meshRender.renderer.material.color.r, meshRender.renderer.material.color.g, meshRender.renderer.material.color.b, xAlpha);

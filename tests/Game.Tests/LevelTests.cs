@@ -154,6 +154,10 @@ public class LevelTests : GameTest
         Material shown = Find("powerIcon(Clone)").renderer.sharedMaterial;
         Do("frames 1");
         Assert.Same(shown, Find("powerIcon(Clone)").renderer.sharedMaterial);
+        Do("frames 20");
+        float alpha = shown.color.a;
+        Do("frames 1");
+        Assert.True(shown.color.a < alpha);
         Catch("width");
         Assert.Equal(13, Find("dock").transform.localScale.y);
         Catch("micsoreaza");
